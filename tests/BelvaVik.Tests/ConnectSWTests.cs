@@ -1,5 +1,4 @@
 using System.Reflection;
-using BelvaVik;
 using SolidWorks.Interop.sldworks;
 using Xunit;
 
