@@ -42,10 +42,12 @@ namespace BelvaVik
                         List<SwVersionInfo> vers = GetSwVersionInfoByRegistry();
                         if (vers.Count != 0)
                         {
-                            FrmConnectSw frm = new FrmConnectSw(vers, false);
-                            if (frm.ShowDialog() != DialogResult.OK)
+                            using (FrmConnectSw frm = new FrmConnectSw(vers, false))
                             {
-                                return null;
+                                if (frm.ShowDialog() != DialogResult.OK)
+                                {
+                                    return null;
+                                }
                             }
                         }
                     }
@@ -69,10 +71,12 @@ namespace BelvaVik
                         List<SwVersionInfo> vers = GetSwVersionInfoByProcess(myProc);
                         if (vers.Count != 0)
                         {
-                            FrmConnectSw frm = new FrmConnectSw(vers, true);
-                            if (frm.ShowDialog() != DialogResult.OK)
+                            using (FrmConnectSw frm = new FrmConnectSw(vers, true))
                             {
-                                return null;
+                                if (frm.ShowDialog() != DialogResult.OK)
+                                {
+                                    return null;
+                                }
                             }
                         }
                     }
@@ -100,10 +104,12 @@ namespace BelvaVik
                     List<SwVersionInfo> vers = GetSwVersionInfoByRegistry();
                     if (vers.Count != 0)
                     {
-                        FrmConnectSw frm = new FrmConnectSw(vers, false);
-                        if (frm.ShowDialog() != DialogResult.OK)
+                        using (FrmConnectSw frm = new FrmConnectSw(vers, false))
                         {
-                            return null;
+                            if (frm.ShowDialog() != DialogResult.OK)
+                            {
+                                return null;
+                            }
                         }
                     }
                 }
@@ -181,9 +187,9 @@ namespace BelvaVik
         static private List<SwVersionInfo> GetSwVersionInfoByRegistry()
         {
             List<SwVersionInfo> versionInfo = new List<SwVersionInfo>();   //不知道SLDWORKS进程,或者从注册表查询装了哪些版本
-            // Suffixes 19 to 29 map to years 2011 to 2021 by adding 1992, e.g. 26 gives
+            // Suffixes 19 to 32 map to years 2011 to 2024 by adding 1992, e.g. 26 gives
             // "SolidWorks 2018". Only ProgIDs registered on this machine are listed.
-            for (int i = 19; i < 30; i++)
+            for (int i = 19; i < 33; i++)
             {
                 string name = "SolidWorks " + (i + 1992).ToString();
                 string progId = "SldWorks.Application." + i.ToString();
