@@ -21,7 +21,7 @@ namespace BelvaVik
         /// <summary>
         /// Cached major version; -1 means it has not been read yet.
         /// </summary>
-        static int zzziversion = -1;
+        static int iswversion = -1;
         static int iswlanguagename = -1;   //-1:未初始化，1-简体中文，2-英语，3-繁体中文
 
         /// <summary>
@@ -258,14 +258,14 @@ namespace BelvaVik
         {
             get
             {
-                if (zzziversion == -1)
+                if (iswversion == -1)
                 {
                     string IVersionStr = iSwApp.RevisionNumber();
                     // Keeps the text before the first dot, e.g. "26.1.0" gives 26; a revision with
                     // no dot makes Remove throw. Read once, then cached.
-                    zzziversion = Convert.ToInt16(IVersionStr.Remove(IVersionStr.IndexOf('.')));
+                    iswversion = Convert.ToInt16(IVersionStr.Remove(IVersionStr.IndexOf('.')));
                 }
-                return zzziversion;
+                return iswversion;
             }
         }      
 
