@@ -35,8 +35,7 @@ namespace BelvaVik
             {
                 if (iswapp == null)
                 {
-                    Process[] myProc = null;
-                    myProc = System.Diagnostics.Process.GetProcessesByName("SLDWORKS");  //第一步，获取sw进程数量；
+                    Process[] myProc = System.Diagnostics.Process.GetProcessesByName("SLDWORKS");  //第一步，获取sw进程数量；
                     if (myProc.Length == 0)
                     {
                         List<SwVersionInfo> vers = GetSwVersionInfoByRegistry();
@@ -123,7 +122,7 @@ namespace BelvaVik
             {
                 // The dialog stores its result here; null clears the connection so the next get
                 // reconnects.
-                iswapp = (SldWorks)value;
+                iswapp = value;
                 if (iswapp != null)
                 {
                     iswapp.Visible = true;
