@@ -238,14 +238,14 @@ namespace BelvaVik
             // gives "SldWorks.Application.26". A year outside 2010 to 2024, or no such number,
             // gives null.
             Match match = regex.Match(swWindowTitle);
-            int ain;
-            if (!match.Success || !int.TryParse(match.Value.Trim(), out ain))
+            int year;
+            if (!match.Success || !int.TryParse(match.Value.Trim(), out year))
             {
                 return null;
             }
-            if (ain >= 2010 && ain < 2025)
+            if (year >= 2010 && year < 2025)
             {
-                return "SldWorks.Application." + (ain - 1992).ToString();
+                return "SldWorks.Application." + (year - 1992).ToString();
             }
             return null;
         }
